@@ -1,0 +1,87 @@
+// The player's commands: wait, click, drag, tap, key, text, prefs and answer (see README).
+using System;
+using System.Globalization;
+using System.Linq;
+using UnityEngine;
+
+public static class Commands
+{
+	public static void Run(string line)
+	{
+		string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0 || words[0].StartsWith("#")) return;
+		Console.WriteLine("> " + line.Trim());
+		string arg = words.Length > 1 ? string.Join(" ", words.Skip(1)) : "";
+		float[] n = words.Skip(1).Select(w => float.TryParse(w, NumberStyles.Float, CultureInfo.InvariantCulture, out float v) ? v : float.NaN).ToArray();
+		switch (words[0])
+		{
+			case "wait":
+				for (int i = (int)Math.Round(n[0] / Host.Step); i > 0 && !Host.quit; i--) Host.Frame();
+				break;
+			case "click":
+				GameObject target = Find(arg);
+				if (target == null) break;
+				BoxCollider box = target.GetComponent<BoxCollider>();
+				if (box != null && !box.enabled) Console.WriteLine("[player] " + arg + " does not respond");
+				else if (!OnScreen(target.transform)) Console.WriteLine("[player] " + arg + " is off screen");
+				else target.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
+				Host.Frame();
+				break;
+			case "drag":
+				Vector3 from = new Vector3(n[0], n[1]), to = new Vector3(n[2], n[3]);
+				int steps = (int)(Math.Sqrt((to.x - from.x) * (to.x - from.x) + (to.y - from.y) * (to.y - from.y)) / 120) + 1;
+				for (int i = 0; i <= steps; i++) Host.Frame(mouse: from + (to - from) * ((float)i / steps));
+				Host.Frame(mouseUp: true);
+				break;
+			case "tap":
+				Host.Frame(mouse: new Vector3(n[0], n[1]));
+				Host.Frame(mouseUp: true);
+				break;
+			case "key":
+				Host.Frame(Enum.Parse<KeyCode>(arg, true));
+				break;
+			case "text":
+				UILabel label = Find(arg)?.GetComponent<UILabel>();
+				if (label != null) Console.WriteLine(label.text);
+				break;
+			case "prefs":
+				foreach (var pref in PlayerPrefs.All()) Console.WriteLine(pref.Key + " = " + pref.Value);
+				break;
+			case "answer":
+				if (!AndroidDialog.Answer(arg == "yes")) Console.WriteLine("[player] no dialog is open");
+				Host.Frame();
+				break;
+			default:
+				Console.WriteLine("[player] commands: wait S, click PATH, drag X1 Y1 X2 Y2, tap X Y, key NAME, text PATH, prefs, answer yes|no");
+				break;
+		}
+	}
+
+	/// <summary>The first active object named by the path's last part (a clone's "(Clone)" may be left
+	/// off) whose ancestors hold the earlier parts in order.</summary>
+	public static GameObject Find(string path)
+	{
+		string[] parts = path.Split('/');
+		GameObject found = Host.live.FirstOrDefault(o => Named(o, parts[parts.Length - 1]) && Under(o.transform.parent, parts, parts.Length - 2));
+		if (found == null) Console.WriteLine("[player] nothing active is called " + path);
+		return found;
+	}
+
+	static bool Named(GameObject o, string name) { return o.name == name || o.name == name + "(Clone)"; }
+
+	static bool Under(Transform t, string[] parts, int i)
+	{
+		if (i < 0) return true;
+		for (; t != null; t = t.parent)
+			if (Named(t.gameObject, parts[i])) return Under(t.parent, parts, i - 1);
+		return false;
+	}
+
+	/// <summary>Panels are hidden by parking them far off the 768 x 1280 screen.</summary>
+	static bool OnScreen(Transform t)
+	{
+		Vector3 p = Vector3.zero;
+		for (; t != null; t = t.parent) p += t.localPosition;
+		return Math.Abs(p.x) < 1900 && Math.Abs(p.y) < 1000;
+	}
+}
