@@ -27,7 +27,7 @@ public static class Scenes
 		});
 		Host.AddScene("Intro", Intro);
 		Host.AddScene("Title", Title);
-		Host.AddScene("Main", Main);
+		Host.AddScene("Main", MainScene);
 		Host.AddScene("intro2", () => Fill(Obj("Intro2").AddComponent<Intro2>()));
 	}
 
@@ -57,7 +57,7 @@ public static class Scenes
 		Fill(title);
 	}
 
-	static void Main()
+	static void MainScene()
 	{
 		GameObject g = Obj("GameManager");
 		GameManager gm = g.AddComponent<GameManager>();
