@@ -57,15 +57,19 @@ public static class Commands
 		}
 	}
 
-	/// <summary>The first active object named by the path's last part (a clone's "(Clone)" may be left
-	/// off) whose ancestors hold the earlier parts in order.</summary>
+	/// <summary>The active object named by the path's last part (a clone's "(Clone)" may be left off)
+	/// whose ancestors hold the earlier parts in order; where several do, one on screen first, then the
+	/// one nearest the top.</summary>
 	public static GameObject Find(string path)
 	{
 		string[] parts = path.Split('/');
-		GameObject found = Host.live.FirstOrDefault(o => Named(o, parts[parts.Length - 1]) && Under(o.transform.parent, parts, parts.Length - 2));
+		GameObject found = Host.live.Where(o => Named(o, parts[parts.Length - 1]) && Under(o.transform.parent, parts, parts.Length - 2))
+			.OrderBy(o => OnScreen(o.transform) ? 0 : 1).ThenBy(o => Depth(o.transform)).FirstOrDefault();
 		if (found == null) Console.WriteLine("[player] nothing active is called " + path);
 		return found;
 	}
+
+	static int Depth(Transform t) { return t == null ? 0 : 1 + Depth(t.parent); }
 
 	static bool Named(GameObject o, string name) { return o.name == name || o.name == name + "(Clone)"; }
 

@@ -179,11 +179,13 @@ public static class Scenes
 		Button("changeBtn", items.equipPanel, items.gameObject, "changeItem", 200, -450);
 		items.changeBtn = items.equipPanel.transform.FindChild("changeBtn").gameObject;
 		armor.changeObj = Obj("changeObj", armor.equipPanel);
+		Fill(armor);
 		Panel_Change change = Obj("Panel_Change").AddComponent<Panel_Change>();
 		change.itemPanel = items;
 		change.heroBtns = Enumerable.Range(1, 5).Select(n => Button("changeTo_" + n, change.gameObject, change.gameObject, "change", -300 + 150 * (n - 1), 0).gameObject).ToArray();
 		Button("closeBtn", change.gameObject, change.gameObject, "close", 300, 200);
 		items.changePanel = change.gameObject;
+		Fill(items);
 		gm.itemPanel = items.gameObject;
 		gm.armorPanel = armor.gameObject;
 
@@ -281,7 +283,7 @@ public static class Scenes
 		Button("equipBtn", equip, p, "itemEquip", 200, -250);
 		Button("sellBtn", equip, p, "sellItem", 200, -350);
 		Set(panel, "enchantBtn", Button("enchantBtn", equip, p, "itemEnchant", 0, -450));
-		return Fill(panel);
+		return panel;
 	}
 
 	static GameObject SoulPanel(GameManager gm)

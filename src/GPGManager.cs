@@ -776,6 +776,7 @@ public class GPGManager : AndroidNativeExampleBase {
 
 
 		Vars.gpgmanager.banner.Hide ();
+		Vars.pause = false;
 		Application.LoadLevel("Main");
 
 		

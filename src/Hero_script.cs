@@ -701,7 +701,7 @@ public class Hero_script : MonoBehaviour
 		
 		totalPower = (int)(hero_powerUpRune + tap_power);
 		
-		totalPower *= Vars.hero_3_addSkillLevel;
+		totalPower *= Vars.hero_3_addSkillLevel + 1;
 
 		
 		int ranPer = Random.Range (1, 101);

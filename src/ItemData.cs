@@ -134,7 +134,7 @@ class ItemData
                     str = "早く " + (level + 3) + "回連続攻撃";
                     break;
                 case 2:
-                    str = (level * 3) + 10 + "秒間攻撃速度増加";
+                    str = (level * 2) + 10 + "秒間攻撃速度増加";
                     break;
                 case 3:
                     str = "攻撃力 " + ((level * 100) + 100) + "%の強力な地震攻撃";
@@ -155,7 +155,7 @@ class ItemData
                     str = "Continues attack " + (level + 3) + "time rapidly ";
                     break;
                 case 2:
-                    str = "Attack speed increased for " + ((level * 3) + 10) + "seconds"; 
+                    str = "Attack speed increased for " + ((level * 2) + 10) + "seconds"; 
                     break;
                 case 3:
                     str = "Destructive earthquake attack as much as " + ((level * 100) + 100) + "% of ATK"; 

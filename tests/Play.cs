@@ -1,0 +1,69 @@
+// Runs the game as player/ does, one program start at a time, with the output captured.
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class Play : IDisposable
+{
+	static readonly string folder = Path.Combine(Path.GetTempPath(), "game-tests-" + Environment.ProcessId);
+	readonly TextWriter console = Console.Out;
+	readonly StringWriter output = new StringWriter();
+
+	protected Play()
+	{
+		Directory.CreateDirectory(folder);
+		Host.prefsFile = Path.Combine(folder, "PlayerPrefs.txt");
+		Environment.SetEnvironmentVariable("LC_ALL", null);
+		Environment.SetEnvironmentVariable("LANG", "en_US.UTF-8");
+		Console.SetOut(output);
+		Launch(false);
+	}
+
+	/// <summary>Starts the program anew; keepSave continues the saved game as a second run does.</summary>
+	protected void Launch(bool keepSave)
+	{
+		Host.Reset(keepSave);
+		Host.random = new System.Random(7);
+		typeof(Vars).TypeInitializer.Invoke(null, null);
+		Scenes.Register();
+		Host.Load("Intro");
+	}
+
+	/// <summary>Plays the commands and returns what the program printed meanwhile.</summary>
+	protected string Run(params string[] commands)
+	{
+		int start = output.GetStringBuilder().Length;
+		foreach (string command in commands) Commands.Run(command);
+		return output.ToString().Substring(start);
+	}
+
+	/// <summary>A saved game that has seen every lesson, with the given saved values, opened at Main.</summary>
+	protected void ToMain(params (string key, object value)[] saved)
+	{
+		Run("wait 3");
+		foreach (string lesson in new[] { "heroTuto", "weaponTuto", "armorTuto", "heroHireTuto" }) PlayerPrefs.SetInt(lesson, 1);
+		PlayerPrefs.SetInt("tutorial", 2);
+		PlayerPrefs.SetInt("date", int.Parse(DateTime.Now.ToString("yyyyMMdd")));
+		PlayerPrefs.SetInt("dailyEvent", 1);
+		foreach (var (key, value) in saved)
+			if (value is string s) PlayerPrefs.SetString(key, s); else PlayerPrefs.SetInt(key, (int)value);
+		Launch(true);
+		Run("wait 3", "click startBtn", "wait 0.5");
+	}
+
+	/// <summary>All the program printed since this test began.</summary>
+	protected string All { get { return output.ToString(); } }
+	protected static int Saved(string key) { return PlayerPrefs.GetInt(key); }
+	protected static string Text(string path) { return Commands.Find(path).GetComponent<UILabel>().text; }
+	protected static T Get<T>(string path) where T : class { return Commands.Find(path).GetComponent<T>(); }
+	protected static int Count(string text, string part) { return (text.Length - text.Replace(part, "").Length) / part.Length; }
+
+	public void Dispose()
+	{
+		Console.SetOut(console);
+		Xunit.Assert.Empty(Host.errors.Where(e => !e.Contains("AnimationEvent")));
+	}
+}
