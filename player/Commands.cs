@@ -29,7 +29,7 @@ public static class Commands
 				break;
 			case "drag":
 				Vector3 from = new Vector3(n[0], n[1]), to = new Vector3(n[2], n[3]);
-				int steps = (int)(Math.Sqrt((to.x - from.x) * (to.x - from.x) + (to.y - from.y) * (to.y - from.y)) / 120) + 1;
+				int steps = Math.Max(1, (int)Math.Ceiling(Math.Sqrt((to.x - from.x) * (to.x - from.x) + (to.y - from.y) * (to.y - from.y)) / 120));
 				for (int i = 0; i <= steps; i++) Host.Frame(mouse: from + (to - from) * ((float)i / steps));
 				Host.Frame(mouseUp: true);
 				break;

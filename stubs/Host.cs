@@ -134,7 +134,11 @@ namespace UnityEngine
 		/// unless keepSave, which reloads it as a new start of the program would.</summary>
 		public static void Reset(bool keepSave = false)
 		{
-			foreach (GameObject o in objects.ToArray()) o.destroyed = true;
+			foreach (GameObject o in objects.ToArray())
+			{
+				o.destroyed = true;
+				foreach (Component c in o.components) c.destroyed = true;
+			}
 			objects.Clear(); behaviours.Clear(); invokes.Clear(); coroutines.Clear(); destroyQueue.Clear();
 			resources.Clear(); scenes.Clear(); errors.Clear();
 			foreach (Action reset in resets.ToArray()) reset();

@@ -1,6 +1,9 @@
 // Runs the game as player/ does, one program start at a time, with the output captured.
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Linq;
 using UnityEngine;
 
@@ -9,6 +12,7 @@ using UnityEngine;
 public abstract class Play : IDisposable
 {
 	static readonly string folder = Path.Combine(Path.GetTempPath(), "game-tests-" + Environment.ProcessId);
+	static readonly Dictionary<FieldInfo, object> initialVars = typeof(Vars).GetFields(BindingFlags.Static | BindingFlags.Public).ToDictionary(f => f, f => f.GetValue(null));
 	readonly TextWriter console = Console.Out;
 	readonly StringWriter output = new StringWriter();
 
@@ -27,7 +31,8 @@ public abstract class Play : IDisposable
 	{
 		Host.Reset(keepSave);
 		Host.random = new System.Random(7);
-		typeof(Vars).TypeInitializer.Invoke(null, null);
+		foreach (var field in initialVars)
+			field.Key.SetValue(null, field.Value is Array a ? a.Clone() : field.Value is IList l ? Activator.CreateInstance(l.GetType(), l) : field.Value);
 		Scenes.Register();
 		Host.Load("Intro");
 	}
@@ -43,6 +48,7 @@ public abstract class Play : IDisposable
 	/// <summary>A saved game that has seen every lesson, with the given saved values, opened at Main.</summary>
 	protected void ToMain(params (string key, object value)[] saved)
 	{
+		Launch(false);
 		Run("wait 3");
 		foreach (string lesson in new[] { "heroTuto", "weaponTuto", "armorTuto", "heroHireTuto" }) PlayerPrefs.SetInt(lesson, 1);
 		PlayerPrefs.SetInt("tutorial", 2);
@@ -56,6 +62,25 @@ public abstract class Play : IDisposable
 
 	/// <summary>All the program printed since this test began.</summary>
 	protected string All { get { return output.ToString(); } }
+	/// <summary>From now on every Random.Range(min, max) gives pick(min, max).</summary>
+	protected static void Rolls(Func<int, int, int> pick) { Host.random = new Scripted(pick); }
+
+	class Scripted : System.Random
+	{
+		readonly Func<int, int, int> pick;
+		public Scripted(Func<int, int, int> pick) { this.pick = pick; }
+		public override int Next(int min, int max) { return pick(min, max); }
+		public override double NextDouble() { return 0; }
+	}
+
+	/// <summary>Runs frames until the condition holds, at most the given game seconds.</summary>
+	protected static void Until(Func<bool> condition, float seconds = 120)
+	{
+		for (int i = 0; i < seconds / Host.Step && !condition(); i++) Host.Frame();
+		Xunit.Assert.True(condition(), "not reached in " + seconds + " s");
+	}
+
+	protected static bool Active(string path) { return Host.live.Any(o => o.name == path || o.name == path + "(Clone)"); }
 	protected static int Saved(string key) { return PlayerPrefs.GetInt(key); }
 	protected static string Text(string path) { return Commands.Find(path).GetComponent<UILabel>().text; }
 	protected static T Get<T>(string path) where T : class { return Commands.Find(path).GetComponent<T>(); }
@@ -64,6 +89,7 @@ public abstract class Play : IDisposable
 	public void Dispose()
 	{
 		Console.SetOut(console);
+		File.AppendAllText("/tmp/testout-" + GetType().Name + ".txt", "=====\n" + All);
 		Xunit.Assert.Empty(Host.errors.Where(e => !e.Contains("AnimationEvent")));
 	}
 }
