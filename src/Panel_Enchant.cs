@@ -295,7 +295,7 @@ public class Panel_Enchant : MonoBehaviour {
 		}
 		
 		if(panelType == 2){
-			if(item == 1 || item == 3 || item == 4) {
+			if(item == 1) {
 				Vars.armor_1 = arr;
 				armorPanel.manager.saveData("armor_1");
 				if(Vars.armorCollect_1[newItemIdx-1]==0){
@@ -304,7 +304,7 @@ public class Panel_Enchant : MonoBehaviour {
 				}
 			} 
 			
-			if(item == 2 || item == 5) {
+			if(item == 2) {
 				Vars.armor_2 = arr;
 				armorPanel.manager.saveData("armor_2"); 
 				if(Vars.armorCollect_2[newItemIdx-1]==0){
