@@ -89,7 +89,6 @@ public abstract class Play : IDisposable
 	public void Dispose()
 	{
 		Console.SetOut(console);
-		File.AppendAllText("/tmp/testout-" + GetType().Name + ".txt", "=====\n" + All);
-		Xunit.Assert.Empty(Host.errors.Where(e => !e.Contains("AnimationEvent")));
+		Xunit.Assert.Empty(Host.errors);
 	}
 }
