@@ -3,8 +3,6 @@ using Xunit;
 
 public class BattleTests : Play
 {
-	static Monster_Script Monster { get { return Get<Monster_Script>("Monster"); } }
-
 	[Fact]
 	public void HeroesKillTheMonsterAndATappedChestPaysAtOnceAndStartsTheNextStage()
 	{

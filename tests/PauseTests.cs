@@ -3,8 +3,6 @@ using Xunit;
 
 public class PauseTests : Play
 {
-	static Monster_Script Monster { get { return Get<Monster_Script>("Monster"); } }
-
 	[Fact]
 	public void PauseStopsPlayAndItsTogglesSilenceMusicAndSounds()
 	{

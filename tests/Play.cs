@@ -80,6 +80,7 @@ public abstract class Play : IDisposable
 		Xunit.Assert.True(condition(), "not reached in " + seconds + " s");
 	}
 
+	protected static Monster_Script Monster { get { return Get<Monster_Script>("Monster"); } }
 	protected static bool Active(string path) { return Host.live.Any(o => o.name == path || o.name == path + "(Clone)"); }
 	protected static int Saved(string key) { return PlayerPrefs.GetInt(key); }
 	protected static string Text(string path) { return Commands.Find(path).GetComponent<UILabel>().text; }
