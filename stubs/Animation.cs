@@ -34,8 +34,6 @@ namespace UnityEngine
 
 		public AnimationState this[string clipName] { get { states.TryGetValue(clipName, out AnimationState s); return s; } }
 
-		public bool isPlaying { get { return states.Values.Any(s => s.playing); } }
-
 		public bool Play(string clipName)
 		{
 			if (!states.TryGetValue(clipName, out AnimationState state))

@@ -22,17 +22,10 @@ namespace UnityEngine
 		public static implicit operator bool(Object o) { return Alive(o); }
 		public override bool Equals(object o) { return ReferenceEquals(this, o) || (o == null && destroyed); }
 		public override int GetHashCode() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
-		public override string ToString() { return name; }
 
 		public static Object Instantiate(Object original)
 		{
-			if (original is GameObject go) return Host.Clone(go);
-			if (original is Component c)
-			{
-				GameObject clone = Host.Clone(c.gameObject);
-				return clone.components[c.gameObject.components.IndexOf(c)];
-			}
-			throw new ArgumentException("Instantiate: " + original);
+			return Host.Clone((GameObject)original);
 		}
 
 		public static void Destroy(Object obj) { if (obj) Host.destroyQueue.Add(obj); }
@@ -116,7 +109,6 @@ namespace UnityEngine
 		public Animation animation { get { return gameObject.GetComponent<Animation>(); } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 
 		// Copies this component's own state from the original when a hierarchy is cloned; object
 		// references are passed through map, which re-points those inside the clone.
@@ -144,7 +136,6 @@ namespace UnityEngine
 			if (newParent != null) newParent.children.Add(this);
 		}
 
-		public int childCount { get { return children.Count; } }
 		public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 		public Transform FindChild(string childName) { return children.FirstOrDefault(c => c.name == childName); }
 

@@ -8,7 +8,6 @@ public class UIWidget : MonoBehaviour
 {
 	public Color color = Color.white;
 	public int width = 100;
-	public int height = 100;
 	public int depth;
 	public float alpha { get { return color.a; } set { color.a = value; } }
 	public void MakePixelPerfect() { }
@@ -70,7 +69,7 @@ public class UIGrid : MonoBehaviour
 
 public class UITweener : MonoBehaviour
 {
-	public enum Method { Linear, EaseIn, EaseOut, EaseInOut, BounceIn, BounceOut }
+	public enum Method { Linear, EaseInOut }
 	public Method method;
 	public float duration = 1f;
 	public GameObject eventReceiver;

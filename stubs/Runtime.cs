@@ -116,8 +116,7 @@ namespace UnityEngine
 		public AudioClip clip;
 		public float volume = 1f;
 		public bool loop;
-		bool muted;
-		public bool isPlaying { get; private set; }
+		bool muted, isPlaying;
 
 		public bool mute
 		{

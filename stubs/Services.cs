@@ -26,8 +26,7 @@ namespace UnionAssets.FLE
 {
 	public class CEvent
 	{
-		public CEvent(string name, object data) { this.name = name; this.data = data; }
-		public string name { get; }
+		public CEvent(object data) { this.data = data; }
 		public object data { get; }
 	}
 
@@ -44,7 +43,7 @@ namespace UnionAssets.FLE
 			foreach (var l in listeners.Where(l => l.name == eventName).ToArray())
 			{
 				if (l.listener is Action a) a();
-				else ((Action<CEvent>)l.listener)(new CEvent(eventName, data));
+				else ((Action<CEvent>)l.listener)(new CEvent(data));
 			}
 		}
 	}
@@ -73,7 +72,7 @@ public class AndroidNativeExampleBase : MonoBehaviour
 	public virtual void Awake() { }
 }
 
-public enum GADBannerSize { BANNER, SMART_BANNER }
+public enum GADBannerSize { BANNER }
 
 public class GoogleMobileAdBanner
 {
@@ -101,7 +100,7 @@ public class AndroidGoogleAnalytics : SA_Singleton<AndroidGoogleAnalytics>
 	public void SendEvent(string category, string action, string label) { Console.WriteLine("[analytics] " + category + " " + action + " " + label); }
 }
 
-public enum GPConnectionState { STATE_UNCONFIGURED, STATE_DISCONNECTED, STATE_CONNECTING, STATE_CONNECTED }
+public enum GPConnectionState { STATE_DISCONNECTED, STATE_CONNECTED }
 
 public class GooglePlayConnectionResult { public bool IsSuccess; }
 
@@ -246,7 +245,7 @@ public static class AndroidMessage
 	public static void Create(string title, string message) { Console.WriteLine("[message] " + title + ": " + message); }
 }
 
-public enum AndroidDialogResult { YES, NO, CLOSED }
+public enum AndroidDialogResult { YES, NO }
 
 /// <summary>A yes/no dialog; it stays open until the player answers it (Answer).</summary>
 public class AndroidDialog

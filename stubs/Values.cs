@@ -17,7 +17,6 @@ namespace UnityEngine
 		public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
 		public override bool Equals(object o) { return o is Vector3 v && v == this; }
 		public override int GetHashCode() { return (x, y, z).GetHashCode(); }
-		public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
 	}
 
 	public struct Rect
@@ -49,8 +48,8 @@ namespace UnityEngine
 	public class Material : Object { public int renderQueue; }
 	public class BoxCollider : Behaviour { }
 
-	public enum KeyCode { None, Escape, Space, A, Return }
-	public enum RuntimePlatform { WindowsEditor, Android, IPhonePlayer }
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-	public enum TextureFormat { RGB24, RGBA32 }
+	public enum KeyCode { None, Escape, Space, A }
+	public enum RuntimePlatform { Android }
+	public enum TextAnchor { LowerCenter }
+	public enum TextureFormat { RGB24 }
 }
