@@ -13,6 +13,10 @@ public static class Commands
 		Console.WriteLine("> " + line.Trim());
 		string arg = words.Length > 1 ? string.Join(" ", words.Skip(1)) : "";
 		float[] n = words.Skip(1).Select(w => float.TryParse(w, NumberStyles.Float, CultureInfo.InvariantCulture, out float v) ? v : float.NaN).ToArray();
+		int needed = words[0] == "drag" ? 4 : words[0] == "tap" ? 2 : words[0] == "wait" ? 1 : 0;
+		KeyCode key = KeyCode.None;
+		if (n.Length < needed || n.Take(needed).Any(float.IsNaN) || (words[0] == "key" && !Enum.TryParse(arg, true, out key)))
+			words[0] = "help";
 		switch (words[0])
 		{
 			case "wait":
@@ -38,7 +42,7 @@ public static class Commands
 				Host.Frame(mouseUp: true);
 				break;
 			case "key":
-				Host.Frame(Enum.Parse<KeyCode>(arg, true));
+				Host.Frame(key);
 				break;
 			case "text":
 				UILabel label = Find(arg)?.GetComponent<UILabel>();

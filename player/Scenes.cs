@@ -256,6 +256,7 @@ public static class Scenes
 		status.armor = Fill(Add<ArmorList>("armor", status.gameObject, -88, -498));
 		Button("closeBtn", status.gameObject, p, "hideHeroStatus", 300, 500);
 		panel.statusPanel = Fill(status);
+		Button("closeBtn", p, p, "close", 330, 520);
 		return p;
 	}
 
@@ -363,6 +364,7 @@ public static class Scenes
 		}).ToArray();
 		collect.btns = Enumerable.Range(1, 7).Select(n => Button("btn_" + n, c, c, "change", -330 + 110 * (n - 1), 450)).ToArray();
 		Button("closeBtn", c, c, "close", 300, 550);
+		Button("menuBackBtn", c, c, "closeToBtn", 0, -550);
 		return c;
 	}
 
