@@ -61,7 +61,7 @@ namespace UnityEngine
 		public void SetActive(bool value)
 		{
 			active = value;
-			if (value && activeInHierarchy) Host.AwakeAll(this);
+			if (value && !Host.building && activeInHierarchy) Host.AwakeAll(this);
 		}
 
 		internal Component Attach(Component c)
