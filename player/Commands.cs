@@ -23,6 +23,7 @@ public static class Commands
 				for (int i = (int)Math.Round(n[0] / Host.Step); i > 0 && !Host.quit; i--) Host.Frame();
 				break;
 			case "click":
+				Host.StartNew();
 				GameObject target = Find(arg);
 				if (target == null) break;
 				BoxCollider box = target.GetComponent<BoxCollider>();

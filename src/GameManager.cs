@@ -345,7 +345,9 @@ public class GameManager : MonoBehaviour {
 	public void getItemInvoke(){
 		
 		float fTime = 5f - ((Vars.autoGet/100f) * 10f);
-		Invoke("getItem", fTime);
+		if(isItemBox){
+			Invoke("getItem", fTime);
+		}
 	}
 
 	public void getItem(){

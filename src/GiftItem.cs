@@ -273,18 +273,6 @@ public class GiftItem : MonoBehaviour
         {
             count++;
         }
-        if (Vars.hero_3_enable == 1)
-        {
-            count++;
-        }
-        if (Vars.hero_4_enable == 1)
-        {
-            count++;
-        }
-        if (Vars.hero_5_enable == 1)
-        {
-            count++;
-        }
 
         int num3 = Random.Range(1, count + 1);
         int num4 = num3 * 100 + num2;

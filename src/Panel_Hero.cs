@@ -51,9 +51,7 @@ public class Panel_Hero : MonoBehaviour {
 	}
 	
 	public void changeHeroface(int heroNum){
-		// GameObject.Find returns null when no active object has that name, and the following
-		// GetComponent call would then throw.
-		GameObject o = GameObject.Find("Hero_Status_" + heroNum );
+		GameObject o = parent.transform.FindChild("Hero_Status_" + heroNum ).gameObject;
 		o.GetComponent<Char_Status>().changeHeroface();
 	}
 	

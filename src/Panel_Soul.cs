@@ -169,6 +169,10 @@ public class Panel_Soul : MonoBehaviour
         repos = (int)runeCost[3].transform.localPosition.x - (runeCost[3].width / 2) - 15;
         criPowBox.GetComponent<BtnEnableCheck_Soul>().cost = int.Parse(runeCost[3].text);
 
+        if (Vars.addTapPower >= 10)
+        {
+            enableAddTap();
+        }
     }
     void buyRune(GameObject obj)
     {
@@ -364,6 +368,7 @@ public class Panel_Soul : MonoBehaviour
         int repos = (int)runeCost[0].transform.localPosition.x - (runeCost[0].width / 2) - 15;
         
         goldBox.GetComponent<BtnEnableCheck_Soul>().enabled=false;
+        goldBox.GetComponent<BtnEnableCheck_Soul>().CancelInvoke();
         
         
         goldBox.transform.FindChild("buyBtn_1").GetComponent<UISprite>().alpha = 0.5f;

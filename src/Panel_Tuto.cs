@@ -444,7 +444,7 @@ public class Panel_Tuto : MonoBehaviour {
 	string[] script_heroHire_en = new string[6]{
 		"It’s lonely to fight alone.\nCan you employ my friend?",
 		"You can employ my friends here.",
-		"You can employ my friends here.",
+		"This friend is ‘Cameron’ and he shoots a bow very well.",
 		"He is highly paid but he’ll help for free because he and I are close friends.",
 		"Tap on this button and employ ‘Cameron’.",
 		"Well, let’s hunt down some monsters shell we?"

@@ -74,15 +74,7 @@ namespace UnityEngine
 			if (mouse.HasValue) Input.mousePosition = mouse.Value;
 			frame++;
 			Time.time += Step;
-			for (int i = 0; i < behaviours.Count; i++)
-			{
-				MonoBehaviour mb = behaviours[i];
-				if (mb.awoken && !mb.started && mb.enabled && !mb.destroyed && mb.gameObject.activeInHierarchy)
-				{
-					mb.started = true;
-					Lifecycle(mb, "Start");
-				}
-			}
+			StartNew();
 			foreach (MonoBehaviour mb in behaviours.ToArray())
 				if (mb.started && mb.enabled && !mb.destroyed && mb.gameObject.activeInHierarchy) Lifecycle(mb, "Update");
 			foreach (Pending p in invokes.ToArray())
@@ -105,6 +97,20 @@ namespace UnityEngine
 			Input.key = KeyCode.None;
 			Input.up = false;
 			if (pendingScene != null) LoadPending();
+		}
+
+		/// <summary>Runs Start on the behaviours awake and enabled that have not started, as a frame begins.</summary>
+		public static void StartNew()
+		{
+			for (int i = 0; i < behaviours.Count; i++)
+			{
+				MonoBehaviour mb = behaviours[i];
+				if (mb.awoken && !mb.started && mb.enabled && !mb.destroyed && mb.gameObject.activeInHierarchy)
+				{
+					mb.started = true;
+					Lifecycle(mb, "Start");
+				}
+			}
 		}
 
 		internal static void LoadPending()

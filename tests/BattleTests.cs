@@ -73,7 +73,11 @@ public class BattleTests : Play
 		Assert.Equal(1000, Monster.getHp());
 		Until(() => Active("itemBox"), 60);
 		Assert.Equal("Good job!!\nThe monster has dropped a chest.", Text("Panel_Tuto/txt"));
+		Until(() => Text("Panel_Tuto/txt").StartsWith("I’ll tell"), 40);
+		Run("tap 384 840");
 		Until(() => Saved("tutorial") == 1, 40);
+		Run("wait 6");
+		Assert.Equal("STAGE 2", Text("stageTxt"));
 	}
 
 	[Fact]
@@ -88,7 +92,9 @@ public class BattleTests : Play
 
 		ToMain(("stage", 50), ("heroHireTuto", 0));
 		Until(() => Vars.stage == 51, 5);
-		for (int i = 0; i < 6; i++) Run("click nextBtn");
+		Run("click nextBtn", "click nextBtn");
+		Assert.Equal("This friend is ‘Cameron’ and he shoots a bow very well.", Text("Panel_Tuto/txt"));
+		for (int i = 0; i < 4; i++) Run("click nextBtn");
 		Assert.Equal(1, Saved("hero_2_enable"));
 		Assert.Equal(0, Saved("gem"));
 		Assert.True(Active("hero_2"));
@@ -123,6 +129,11 @@ public class BattleTests : Play
 		Launch(true);
 		Run("wait 3", "click startBtn", "wait 1");
 		Assert.False(Active("gift"));
+
+		ToMain(("date", 20200101), ("hero_3_enable", 1), ("hero_4_enable", 1), ("hero_5_enable", 1));
+		Rolls((min, max) => min == 1 && max == 1000 ? 650 : min == 1 ? max - 1 : min);
+		Run("click gift", "wait 6");
+		Assert.Equal("101,", PlayerPrefs.GetString("armor_1"));
 	}
 
 	[Fact]

@@ -62,7 +62,7 @@ public class ItemTests : Play
 	public void ArmourEquipsOnTheSharedListsSellsAndFuses()
 	{
 		ToMain(("armor_1", "104,105,"), ("armor_2", "202,202,"), ("hero_3_enable", 1), ("hero_2_enable", 1), ("gold", 0));
-		Run("click 5_ArmorBtn", "click ArmorList_0", "click Panel_Item_armor/equipBtn");
+		Run("click Hero_Status_1/statusBtn", "click 5_ArmorBtn", "click ArmorList_0", "click Panel_Item_armor/equipBtn");
 		Assert.Equal(4, Saved("hero_1_armorNum"));
 		Assert.Equal("105,", PlayerPrefs.GetString("armor_1"));
 		Run("click Panel_Item_armor/heroTab_3", "click ArmorList_0", "click Panel_Item_armor/sellBtn");
