@@ -117,11 +117,6 @@ public class Panel_Soul : MonoBehaviour
             returnBtn.GetComponent<BoxCollider>().enabled = false;
         }
 
-        if (Vars.addTapPower >= 10)
-        {
-            enableAddTap();
-        }
-
         InvokeRepeating("stageCheck", 1, 1);
     }
 
