@@ -181,7 +181,7 @@ public class Char_Status : MonoBehaviour {
 		skillDiscript.text=ItemData.getSkillDiscript(heroNum,addSkillLevel);
 		// At level 50 the cost label reads MAX; addSkillClick checks the level before parsing it.
 		if(addSkillLevel==50){
-			skillLevelTxt.text="Lv.MAX"+addSkillLevel.ToString();
+			skillLevelTxt.text="Lv.MAX";
 			skillUpCost.text="MAX";
 		}
 	}

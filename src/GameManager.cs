@@ -639,6 +639,7 @@ public class GameManager : MonoBehaviour {
 		}
 		thiefTime -= Time.deltaTime;
 
+#if UNITY_EDITOR
 		if(Input.GetKeyDown (KeyCode.Space)) {
 			Vars.soul += 10;
 			Vars.gem += 10;
@@ -648,6 +649,7 @@ public class GameManager : MonoBehaviour {
 			gift.SetActive(true);
 			makeThief();
 		}
+#endif
 
 		if(Input.GetMouseButton(0)) {
 			if(startPoint == Vector3.zero) {

@@ -234,9 +234,15 @@ public class Panel_Enchant : MonoBehaviour {
 			}
 		} 
 		
-		armorPanel.scroll.GetComponent<SpringPanel>().target.x = 0;
-		armorPanel.scroll.GetComponent<SpringPanel>().enabled = true;
-		armorPanel.itemList.GetComponent<UIGrid>().repositionNow = true; 
+		if(panelType == 1){
+			weaponPanel.scroll.GetComponent<SpringPanel>().target.x = 0;
+			weaponPanel.scroll.GetComponent<SpringPanel>().enabled = true;
+			weaponPanel.itemList.GetComponent<UIGrid>().repositionNow = true;
+		}else{
+			armorPanel.scroll.GetComponent<SpringPanel>().target.x = 0;
+			armorPanel.scroll.GetComponent<SpringPanel>().enabled = true;
+			armorPanel.itemList.GetComponent<UIGrid>().repositionNow = true; 
+		}
 		
 		// The result is one level higher. The collection arrays are indexed by level minus one, so
 		// fusing level 7 gives newItemIdx 8 and sets index 7.
@@ -295,7 +301,7 @@ public class Panel_Enchant : MonoBehaviour {
 		}
 		
 		if(panelType == 2){
-			if(item == 1) {
+			if(item == 1 || item == 3 || item == 4) {
 				Vars.armor_1 = arr;
 				armorPanel.manager.saveData("armor_1");
 				if(Vars.armorCollect_1[newItemIdx-1]==0){
@@ -304,7 +310,7 @@ public class Panel_Enchant : MonoBehaviour {
 				}
 			} 
 			
-			if(item == 2) {
+			if(item == 2 || item == 5) {
 				Vars.armor_2 = arr;
 				armorPanel.manager.saveData("armor_2"); 
 				if(Vars.armorCollect_2[newItemIdx-1]==0){

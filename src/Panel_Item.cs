@@ -218,7 +218,7 @@ public class Panel_Item : MonoBehaviour {
 		{
 			s_addAttack.color = Color.white;
 			s_addSpeed.color = Color.white;
-			updownImg.enabled = false;
+			updownImg.enabled = true;
 			if(selectItem > currentItemIdx)
 			{
 				updownImg.spriteName = "stat_up";

@@ -212,7 +212,7 @@ public class Panel_Item_Armor : MonoBehaviour {
             c_addSpeed.color = Color.white;
             if(selectItem!=currentItemIdx)
             {
-                updownImg.enabled = false;
+                updownImg.enabled = true;
 
                 s_addAttack.color = Color.white;
                 s_addSpeed.color = Color.white;

@@ -331,14 +331,14 @@ public class Panel_Shop : MonoBehaviour
     }
     private void autoSkill(GameObject obj)
     {
-        autoSkillBtn.transform.FindChild("buyBtn_1").GetComponent<UISprite>().alpha = 0.5f;
-        autoSkillBtn.transform.FindChild("buyBtn_1").GetComponent<UIButtonMessage>().enabled = false;
-        Destroy(autoSkillBtn.GetComponent<BtnEnableCheck>());
         int cost = 50;
         if (Vars.gem < cost)
         {
             return;
         }
+        autoSkillBtn.transform.FindChild("buyBtn_1").GetComponent<UISprite>().alpha = 0.5f;
+        autoSkillBtn.transform.FindChild("buyBtn_1").GetComponent<UIButtonMessage>().enabled = false;
+        Destroy(autoSkillBtn.GetComponent<BtnEnableCheck>());
 
         Vars.gem -= cost;
 

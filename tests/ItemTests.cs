@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -36,9 +37,12 @@ public class ItemTests : Play
 	[Fact]
 	public void FusingTwoWeaponsOfALevelGivesOneOfTheNext()
 	{
-		ToMain(("items_1", "103,103,105,"));
-		Run("click 2_WeaponBtn", "click WeaponList_0", "click enchantBtn", "click WeaponRow", "click WeaponRow", "click Panel_Enchant/enchantBtn", "wait 5");
-		Assert.Equal("105,104,", PlayerPrefs.GetString("items_1"));
+		ToMain(("items_1", "103,103,103,103,105,"));
+		Run("click 2_WeaponBtn", "click WeaponList_0", "click enchantBtn", "click WeaponRow", "click WeaponRow", "click Panel_Enchant/enchantBtn", "wait 0.1");
+		float[] rowsX = Get<Panel_Item>("Panel_Item").itemList.transform.Cast<Transform>().Where(row => row.gameObject != null).Select(row => row.localPosition.x).ToArray();
+		Assert.Equal(150f, rowsX[1] - rowsX[0]);
+		Run("wait 5");
+		Assert.Equal("103,103,105,104,", PlayerPrefs.GetString("items_1"));
 		Assert.StartsWith("0,0,0,1,0,", PlayerPrefs.GetString("w_collect_1"));
 		Assert.Equal("1", Text("count_10"));
 	}
@@ -81,9 +85,11 @@ public class ItemTests : Play
 	{
 		ToMain(("armor_1", "106,106,"), ("hero_3_enable", 1));
 		Run("click 5_ArmorBtn", "click Panel_Item_armor/heroTab_3", "click ArmorList_0", "click enchantBtn",
-			"click ArmorRow", "click ArmorRow", "click Panel_Enchant/enchantBtn", "wait 5");
-		Assert.Equal("107,", PlayerPrefs.GetString("armor_1"));
+			"click ArmorRow", "click ArmorRow", "click Panel_Enchant/enchantBtn");
+		Assert.Equal("", PlayerPrefs.GetString("armor_1"));
 		Assert.StartsWith("0,0,0,0,0,0,1,", PlayerPrefs.GetString("a_collect_1"));
+		Run("wait 5");
+		Assert.Equal("107,", PlayerPrefs.GetString("armor_1"));
 	}
 
 	[Fact]
