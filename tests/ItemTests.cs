@@ -39,7 +39,7 @@ public class ItemTests : Play
 	{
 		ToMain(("items_1", "103,103,103,103,105,"));
 		Run("click 2_WeaponBtn", "click WeaponList_0", "click enchantBtn", "click WeaponRow", "click WeaponRow", "click Panel_Enchant/enchantBtn", "wait 0.1");
-		float[] rowsX = Get<Panel_Item>("Panel_Item").itemList.transform.Cast<Transform>().Where(row => row.gameObject != null).Select(row => row.localPosition.x).ToArray();
+		float[] rowsX = Get<Panel_Item>("Panel_Item").itemList.transform.Cast<Transform>().Select(row => row.localPosition.x).ToArray();
 		Assert.Equal(150f, rowsX[1] - rowsX[0]);
 		Run("wait 5");
 		Assert.Equal("103,103,105,104,", PlayerPrefs.GetString("items_1"));
