@@ -420,14 +420,14 @@ public class GameManager : MonoBehaviour {
 			// 골드
 			Singleton<AudioManager>.Instance.Play(Vars.sound.getSnd("getItem_gold"), 0.5f);
 			
-			int itemIdx = ItemData.getStageGold (Vars.stage);
+			int gold = ItemData.getStageGold (Vars.stage);
 			GameObject temp = NGUITools.AddChild(effectPanel, getGoldPrefab);
 			temp.transform.localPosition = itemBox.transform.localPosition ;
-			temp.GetComponent<GetGold>().setGoldCount(itemIdx);
+			temp.GetComponent<GetGold>().setGoldCount(gold);
 
 			GameObject temp2 = NGUITools.AddChild(effectPanel, getGoldCount);
 			temp2.transform.localPosition = itemBox.transform.localPosition ;
-			temp2.GetComponent<UILabel>().text = "+" + itemIdx.ToString();
+			temp2.GetComponent<UILabel>().text = "+" + gold.ToString();
 		}
 		
 		itemBox.SetActive(false);

@@ -225,28 +225,28 @@ class ItemData
             num = 1;
         }
 
-        int count2 = 1;
+        int heroCount = 1;
 
         if (Vars.hero_2_enable == 1)
         {
-            count2++;
+            heroCount++;
         }
         if (Vars.hero_3_enable == 1)
         {
-            count2++;
+            heroCount++;
         }
         if (Vars.hero_4_enable == 1)
         {
-            count2++;
+            heroCount++;
         }
         if (Vars.hero_5_enable == 1)
         {
-            count2++;
+            heroCount++;
         }
 
-        int num3 = Random.Range(1, count2 + 1);
+        int heroNum = Random.Range(1, heroCount + 1);
 
-        int result = num3 * 100 + num;
+        int result = heroNum * 100 + num;
 
         return result;
     }
@@ -270,16 +270,16 @@ class ItemData
             num = 1;
         }
 
-        int count2 = 1;
+        int heroCount = 1;
 
         if(Vars.hero_2_enable == 1)
         {
-            count2++;
+            heroCount++;
         }
 
-        int num3 = Random.Range(1, count2 + 1);
+        int heroNum = Random.Range(1, heroCount + 1);
 
-        int result = num3 * 100 + num;
+        int result = heroNum * 100 + num;
 
         return result;
     }
